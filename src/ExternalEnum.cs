@@ -30,6 +30,25 @@ namespace V640UtilityTool
         None,           // 指定なし
     }
 
+    //======================================================================
+    /// <summary>
+    /// サブコード
+    /// </summary>
+    public enum Sub
+    {
+        CheckPassword = 0,  // パスワード確認
+        Connect = 1,        // 接続(パスワードあり)
+        GetState = 2,       // 状態取得
+        SetNetwork = 3,     // ネットワーク設定
+        SetPassword = 4,    // パスワード設定
+        ReadCID = 5,        // CIDリード
+        WriteCID = 6,       // CIDライト
+        ReadV640 = 7,       // V640ページリード
+        WriteV640 = 8,      // V640ページライト
+        ManualCommand = 9,  // 手動コマンド
+        Noise = 10,         // ノイズ計測
+    }
+
     //============================================================================
     /// <summary>
     /// エラーコード

@@ -40,6 +40,11 @@ namespace V640UtilityTool
     private int _offset = -1;
     private int _length = -1;
 
+    public QueueParam(QueueType type, int subCode, string command)
+      : this(type, subCode, command, -1, -1)
+    {
+    }
+
     public QueueParam(QueueType type, int subCode, string command, int offset, int length)
     {
       _type = type;

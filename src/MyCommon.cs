@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Text.RegularExpressions;
@@ -21,6 +22,9 @@ namespace V640UtilityTool
 
         // ログ保持日数
         private const int KeepDays = 7;
+
+        // ログ書込みの排他
+        private static readonly object logLock = new object();
 
         /// <summary>
         /// パスワードチェック
@@ -184,6 +188,21 @@ namespace V640UtilityTool
         /// <param name="strLog"></param>
         public static void AddLog(string strLog)
         {
+            try
+            {
+                // The worker thread and the UI thread log at once, so one line is written at a time.
+                lock (logLock)
+                {
+                    DateTime now = DateTime.Now;
+                    Directory.CreateDirectory(LogPath);
+                    File.AppendAllText(LogPath + now.ToString("yyyyMMdd") + ".log",
+                        now.ToString("yyyy/MM/dd HH:mm:ss.fff") + " " + strLog + Environment.NewLine);
+                }
+            }
+            catch (Exception)
+            {
+                // ログ出力の失敗で処理を止めない
+            }
         }
 
         /// <summary>
@@ -191,6 +210,24 @@ namespace V640UtilityTool
         /// </summary>
         public static void DeleteOldLog()
         {
+            try
+            {
+                if (Directory.Exists(LogPath))
+                {
+                    DateTime limit = DateTime.Now.AddDays(-KeepDays);
+                    foreach (string file in Directory.GetFiles(LogPath))
+                    {
+                        if (File.GetLastWriteTime(file) < limit)
+                        {
+                            File.Delete(file);
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                AddLog(ex.ToString());
+            }
         }
     }
 }

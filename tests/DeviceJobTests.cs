@@ -184,10 +184,12 @@ public class DeviceJobTests
     }
 
     [Fact]
-    public void RequestsWithoutAConnectionReportNotConnect()
+    public void FailedConnectAndRequestsWithoutAConnectionReportErrors()
     {
         using (Session s = new Session())
         {
+            // The stand-in listens on 127.0.0.1 only, so this address refuses the connection.
+            Assert.Equal(ErrCode.SOCKET, s.Run(s.Tcp.Connect("127.0.0.2")).ErrCode);
             Assert.Equal(ErrCode.NOT_CONNECT, s.Run(Command.NoiseMeasurement(s.Tcp)).ErrCode);
             Assert.Equal(ErrCode.NOT_CONNECT, s.Run(Command.GetParameter(s.Tcp, 1)).ErrCode);
             Assert.Equal(ErrCode.IP_ADDRESS, s.Tcp.Connect("reader"));

@@ -268,7 +268,7 @@ namespace V640UtilityTool
                                     IPAddress.Parse(param.Command),
                                     PORT_NO, 
                                     new AsyncCallback(ConnectedCallback), 
-                                    socket).AsyncWaitHandle.WaitOne();
+                                    socket).AsyncWaitHandle.WaitOne(CONNECT_TIMEOUT);
 
                                 if (socket.Connected)
                                 {

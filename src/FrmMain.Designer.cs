@@ -50,9 +50,11 @@ namespace V640UtilityTool
       this.tbCidData = new System.Windows.Forms.TextBox();
       this.btnCidRead = new System.Windows.Forms.Button();
       this.btnCidWrite = new System.Windows.Forms.Button();
+      this.chkCidRepeat = new System.Windows.Forms.CheckBox();
       this.grpV640Command = new System.Windows.Forms.GroupBox();
       this.rbRead = new System.Windows.Forms.RadioButton();
       this.rbWrite = new System.Windows.Forms.RadioButton();
+      this.chkV640Repeat = new System.Windows.Forms.CheckBox();
       this.grpPage = new System.Windows.Forms.GroupBox();
       this.clbPage = new System.Windows.Forms.CheckedListBox();
       this.lblV640Data = new System.Windows.Forms.Label();
@@ -312,6 +314,7 @@ namespace V640UtilityTool
       this.grpCid.Controls.Add(this.tbCidData);
       this.grpCid.Controls.Add(this.btnCidRead);
       this.grpCid.Controls.Add(this.btnCidWrite);
+      this.grpCid.Controls.Add(this.chkCidRepeat);
       this.grpCid.Location = new System.Drawing.Point(12, 12);
       this.grpCid.Size = new System.Drawing.Size(760, 170);
       this.grpCid.Name = "grpCid";
@@ -395,12 +398,21 @@ namespace V640UtilityTool
       this.btnCidWrite.UseVisualStyleBackColor = true;
       this.btnCidWrite.Click += new System.EventHandler(this.btnCidWrite_Click);
       // 
+      // chkCidRepeat
+      // 
+      this.chkCidRepeat.AutoSize = true;
+      this.chkCidRepeat.Location = new System.Drawing.Point(540, 64);
+      this.chkCidRepeat.Name = "chkCidRepeat";
+      this.chkCidRepeat.TabIndex = 51;
+      this.chkCidRepeat.UseVisualStyleBackColor = true;
+      // 
       // grpV640Command
       // 
       this.grpV640Command.Controls.Add(this.rbRead);
       this.grpV640Command.Controls.Add(this.rbWrite);
+      this.grpV640Command.Controls.Add(this.chkV640Repeat);
       this.grpV640Command.Location = new System.Drawing.Point(12, 12);
-      this.grpV640Command.Size = new System.Drawing.Size(180, 90);
+      this.grpV640Command.Size = new System.Drawing.Size(180, 120);
       this.grpV640Command.Name = "grpV640Command";
       this.grpV640Command.TabIndex = 32;
       // 
@@ -418,6 +430,14 @@ namespace V640UtilityTool
       this.rbWrite.Location = new System.Drawing.Point(16, 56);
       this.rbWrite.Name = "rbWrite";
       this.rbWrite.TabIndex = 34;
+      // 
+      // chkV640Repeat
+      // 
+      this.chkV640Repeat.AutoSize = true;
+      this.chkV640Repeat.Location = new System.Drawing.Point(16, 88);
+      this.chkV640Repeat.Name = "chkV640Repeat";
+      this.chkV640Repeat.TabIndex = 52;
+      this.chkV640Repeat.UseVisualStyleBackColor = true;
       // 
       // grpPage
       // 
@@ -625,9 +645,11 @@ namespace V640UtilityTool
     private TextBox tbCidData;
     private Button btnCidRead;
     private Button btnCidWrite;
+    private CheckBox chkCidRepeat;
     private GroupBox grpV640Command;
     private RadioButton rbRead;
     private RadioButton rbWrite;
+    private CheckBox chkV640Repeat;
     private GroupBox grpPage;
     private CheckedListBox clbPage;
     private Label lblV640Data;

@@ -111,18 +111,20 @@ namespace V640UtilityTool
     private void btnCidRead_Click(object sender, EventArgs e)
     {
       int offset, length, maxLength;
-      if (GetNumber(tbOffset, out offset) && GetNumber(tbLength, out length) && GetNumber(tbMaxLength, out maxLength))
+      if (!(GetNumber(tbOffset, out offset) && GetNumber(tbLength, out length) && GetNumber(tbMaxLength, out maxLength)
+        && ShowError(Command.ReadCID(tcpCommon, offset, length, maxLength))))
       {
-        ShowError(Command.ReadCID(tcpCommon, offset, length, maxLength));
+        chkCidRepeat.Checked = false;
       }
     }
 
     private void btnCidWrite_Click(object sender, EventArgs e)
     {
       int offset, length, maxLength;
-      if (GetNumber(tbOffset, out offset) && GetNumber(tbLength, out length) && GetNumber(tbMaxLength, out maxLength))
+      if (!(GetNumber(tbOffset, out offset) && GetNumber(tbLength, out length) && GetNumber(tbMaxLength, out maxLength)
+        && ShowError(Command.WriteCID(tcpCommon, offset, length, maxLength, tbCidData.Text))))
       {
-        ShowError(Command.WriteCID(tcpCommon, offset, length, maxLength, tbCidData.Text));
+        chkCidRepeat.Checked = false;
       }
     }
 
@@ -134,13 +136,9 @@ namespace V640UtilityTool
       {
         selPage |= 1 << index;
       }
-      if (rbRead.Checked)
+      if (!ShowError(rbRead.Checked ? Command.ReadV640(tcpCommon, selPage) : Command.WriteV640(tcpCommon, selPage, tbV640Data.Text)))
       {
-        ShowError(Command.ReadV640(tcpCommon, selPage));
-      }
-      else
-      {
-        ShowError(Command.WriteV640(tcpCommon, selPage, tbV640Data.Text));
+        chkV640Repeat.Checked = false;
       }
     }
 
@@ -221,6 +219,7 @@ namespace V640UtilityTool
       lblMaxLength.Text = rb.GetString(30205);
       btnCidRead.Text = rb.GetString(30206);
       btnCidWrite.Text = rb.GetString(30207);
+      chkCidRepeat.Text = rb.GetString(30208);
       lblCidData.Text = rb.GetString(30209);
 
       tpV640.Text = rb.GetString(30301);
@@ -230,6 +229,7 @@ namespace V640UtilityTool
       grpPage.Text = rb.GetString(30305);
       btnV640Send.Text = rb.GetString(30306);
       btnManualSend.Text = rb.GetString(30307);
+      chkV640Repeat.Text = rb.GetString(30308);
       lblV640Data.Text = rb.GetString(30309);
       lblManualCommand.Text = rb.GetString(30310);
 
@@ -317,6 +317,10 @@ namespace V640UtilityTool
           case (int)Sub.ManualCommand:
             // The short status shows the last tag command and its response code.
             ShowError(Command.GetParameter(tcpCommon, (int)Sub.GetState));
+            if (e.SubCode != (int)Sub.ManualCommand)
+            {
+              RepeatCommand(e.SubCode, ok);
+            }
             break;
 
           case (int)Sub.Noise:
@@ -361,6 +365,40 @@ namespace V640UtilityTool
       lvStatus.EndUpdate();
     }
 
+    /// <summary>
+    /// 繰り返し送信
+    /// </summary>
+    /// <remarks>
+    /// While the tab's Repeat box is checked, each result sends the command again through its
+    /// click handler with the values then on the screen. An error result clears the box, so its
+    /// dialog shows once.
+    /// </remarks>
+    private void RepeatCommand(int subCode, bool ok)
+    {
+      bool cid = (subCode == (int)Sub.ReadCID) || (subCode == (int)Sub.WriteCID);
+      CheckBox chkRepeat = cid ? chkCidRepeat : chkV640Repeat;
+      if (!chkRepeat.Checked)
+      {
+        return;
+      }
+      if (!ok)
+      {
+        chkRepeat.Checked = false;
+      }
+      else if (subCode == (int)Sub.ReadCID)
+      {
+        btnCidRead_Click(this, EventArgs.Empty);
+      }
+      else if (subCode == (int)Sub.WriteCID)
+      {
+        btnCidWrite_Click(this, EventArgs.Empty);
+      }
+      else
+      {
+        btnV640Send_Click(this, EventArgs.Empty);
+      }
+    }
+
     private void AddNoiseLevel(int level)
     {
       noiseLevels.Add(level);
@@ -390,7 +428,8 @@ namespace V640UtilityTool
     /// <summary>
     /// エラー表示(正常時はなにもしない)
     /// </summary>
-    private void ShowError(ErrCode errCode)
+    /// <returns>true when errCode is NO_ERROR</returns>
+    private bool ShowError(ErrCode errCode)
     {
       if (errCode != ErrCode.NO_ERROR)
       {
@@ -398,7 +437,9 @@ namespace V640UtilityTool
         frm.setErrCode(errCode);
         frm.setSelectedIndex(cmbLanguage.SelectedIndex);
         frm.ShowDialog();
+        return false;
       }
+      return true;
     }
   }
 }

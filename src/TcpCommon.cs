@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using System.Text;
 using System.Collections.Generic;
 using System.Threading;
+using System.Globalization;
 
 namespace V640UtilityTool
 {
@@ -78,6 +79,9 @@ namespace V640UtilityTool
         {
             if (disposing)
             {
+                // The worker loop ends here too, so Dispose alone leaves no thread on the
+                // disposed mutexes.
+                fQuit = true;
                 try
                 {
                     if (socket != null)
@@ -678,13 +682,15 @@ namespace V640UtilityTool
                                 string strData = "";
                                 // The write data is taken as hex pairs from character 6 onward.
                                 // Each pair is shown as its printable ASCII character, and bytes
-                                // outside 0x20 to 0x7E are shown as '*'.
-                                string data = sendData.Substring(6);
-                                for (int i = 0; i < data.Length; i += 2)
+                                // outside 0x20 to 0x7E or pairs that are not hex are shown as
+                                // '*'. A lone last character is left out, so the reply is still
+                                // received.
+                                string data = (sendData.Length > 6) ? sendData.Substring(6) : "";
+                                for (int i = 0; i + 1 < data.Length; i += 2)
                                 {
-                                    int j = Convert.ToInt32(data.Substring(i, 2), 16);
+                                    int j;
                                     char wk;
-                                    if (j < 0x20 || j > 0x7e)
+                                    if (!int.TryParse(data.Substring(i, 2), NumberStyles.HexNumber, null, out j) || j < 0x20 || j > 0x7e)
                                     {
                                         wk = '*';
                                     }

@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Concurrent;
+using System.IO;
+using System.Threading;
 using DeviceStub;
 using V640UtilityTool;
 using Xunit;
@@ -181,6 +183,19 @@ public class DeviceJobTests
             Assert.Equal((int)Sub.Noise, noise.SubCode);
             Assert.Matches("^[0-9A-F]{4}$", noise.Data);
         }
+    }
+
+    [Fact]
+    public void DisposeEndsTheWorkerAsQuitDoes()
+    {
+        // A worker left running would fail on the disposed queue lock and log it, again and again.
+        string log = @".\Log\" + DateTime.Now.ToString("yyyyMMdd") + ".log";
+        new TcpCommon().Dispose();
+        Thread.Sleep(200);
+        MyCommon.AddLog("after Dispose");
+        long size = new FileInfo(log).Length;
+        Thread.Sleep(200);
+        Assert.Equal(size, new FileInfo(log).Length);
     }
 
     [Fact]

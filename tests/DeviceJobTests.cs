@@ -189,7 +189,7 @@ public class DeviceJobTests
     public void DisposeEndsTheWorkerAsQuitDoes()
     {
         // A worker left running would fail on the disposed queue lock and log it, again and again.
-        string log = @".\Log\" + DateTime.Now.ToString("yyyyMMdd") + ".log";
+        string log = LogTests.TodaysFile();
         new TcpCommon().Dispose();
         Thread.Sleep(200);
         MyCommon.AddLog("after Dispose");

@@ -10,7 +10,7 @@ public class LogTests
 {
     private const string LogPath = @".\Log\";
 
-    private static string TodaysFile()
+    internal static string TodaysFile()
     {
         return LogPath + DateTime.Now.ToString("yyyyMMdd") + ".log";
     }
